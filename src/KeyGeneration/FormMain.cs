@@ -560,8 +560,6 @@ namespace KeyGeneration
         private void Mainprocess(string Exclepath, string DBpath, bool saveFileFlag)
         {          
             FileInfo file = new FileInfo(Exclepath);
-            // EPPlus requires the license context to be set before a package is created.
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
             ExcelPackage package = new ExcelPackage(file);
             if (saveFileFlag)
             {
@@ -664,7 +662,7 @@ namespace KeyGeneration
 
           
             // The import reads only the first worksheet, the one the export writes.
-            ExcelWorksheet worksheet = package.Workbook.Worksheets[0];
+            ExcelWorksheet worksheet = package.Workbook.Worksheets[1];
 
             //创建数据库连接对象
             SQLiteConnection dbconn = new SQLiteConnection("data source=" + dbpath);
