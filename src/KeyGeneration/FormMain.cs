@@ -506,19 +506,19 @@ namespace KeyGeneration
             pgb_GenerationKey.Value = 0;
             ofd_Excle.Filter = "Excel2007(*.xlsx)|*.xlsx";
             ofd_Excle.RestoreDirectory = true;
-            ofd_Excle.ShowDialog();
             switch (_langSeting)
             {
                 case "CN":
-                    sfd_Excle.Title = "导入文件路径";
+                    ofd_Excle.Title = "导入文件路径";
                     break;
                 case "EN":
-                    sfd_Excle.Title = "OpenFile Path";
+                    ofd_Excle.Title = "OpenFile Path";
                     break;
                 case "JP":
-                    sfd_Excle.Title = "ファイル開くパス";
+                    ofd_Excle.Title = "ファイル開くパス";
                     break;
             }
+            ofd_Excle.ShowDialog();
             // The database goes next to the spreadsheet, with every "xlsx" in the path replaced:
             // C:\keys\batch.xlsx becomes C:\keys\batch.db.
             string dbFileName = ofd_Excle.FileName.Replace("xlsx", "db");
@@ -560,6 +560,11 @@ namespace KeyGeneration
         private void Mainprocess(string Exclepath, string DBpath, bool saveFileFlag)
         {          
             FileInfo file = new FileInfo(Exclepath);
+            // 导出前删除旧文件，否则ExcelPackage会读入旧的Sheet1
+            if (saveFileFlag && File.Exists(Exclepath))
+            {
+                File.Delete(Exclepath);
+            }
             ExcelPackage package = new ExcelPackage(file);
             if (saveFileFlag)
             {
@@ -577,10 +582,6 @@ namespace KeyGeneration
         /// </summary>
         private void DbReaderToExcle(ExcelPackage package, string exclepath, string dbpath)
         {
-            if (File.Exists(exclepath))
-            {
-                File.Delete(exclepath);
-            }
             List<string> MAC = new List<string>();
             List<string> AUTHKEY = new List<string>();
             List<string> DATAKEY = new List<string>();
