@@ -99,16 +99,23 @@ namespace KeyGeneration.Tests
                 .Invoke(Form, new object[] { excelPath, dbPath, saveFileFlag });
         }
 
-        /// <summary>The rows of a database as MAC, AuthKey, DataKey, read with the password.</summary>
-        public static List<long[]> Rows(string dbPath, string password = Password)
+        /// <summary>Opens a database as the program does, with the password unless it is null.</summary>
+        public static SQLiteConnection Open(string dbPath, string password = Password)
         {
-            var rows = new List<long[]>();
             var conn = new SQLiteConnection("data source=" + dbPath);
             if (password != null)
             {
                 conn.SetPassword(password);
             }
             conn.Open();
+            return conn;
+        }
+
+        /// <summary>The rows of a database as MAC, AuthKey, DataKey, read with the password.</summary>
+        public static List<long[]> Rows(string dbPath, string password = Password)
+        {
+            var rows = new List<long[]>();
+            SQLiteConnection conn = Open(dbPath, password);
             try
             {
                 var read = new SQLiteCommand("SELECT MAC, AuthKey, DataKey FROM data ORDER BY MAC", conn).ExecuteReader();

@@ -103,9 +103,7 @@ namespace KeyGeneration.Tests
                 Assert.Equal("查询MAC：输入格式有误", driver.Click("btn_Query"));
 
                 // Small stored keys show whether the boxes keep their leading zeros.
-                var conn = new SQLiteConnection("data source=" + path);
-                conn.SetPassword(FormDriver.Password);
-                conn.Open();
+                SQLiteConnection conn = FormDriver.Open(path);
                 var update = new SQLiteCommand("UPDATE data SET AuthKey=@AuthKey, DataKey=@DataKey WHERE MAC=@MAC", conn);
                 update.Parameters.AddWithValue("@AuthKey", 0x1AL);
                 update.Parameters.AddWithValue("@DataKey", 0xABCDL);
