@@ -658,6 +658,28 @@ namespace KeyGeneration
         /// </summary>
         void ExcleReaderToDb(ExcelPackage package, string exclepath, string dbpath)
         {
+            // Like generation, the import writes only a new file; an existing one, such as the
+            // database the sheet was exported from, is kept.
+            if (File.Exists(dbpath))
+            {
+                this.Invoke((EventHandler)delegate (Object e, EventArgs i)
+                {
+                    switch (_langSeting)
+                    {
+                        case "CN":
+                            MessageBox.Show("文件已存在");
+                            break;
+                        case "EN":
+                            MessageBox.Show("The file already exists");
+                            break;
+                        case "JP":
+                            MessageBox.Show("ファイルはすでに存在します");
+                            break;
+                    }
+                });
+                return;
+            }
+
             // Setting the flag makes the generate button refuse to start while the import writes.
             _isRunThread = true;
 

@@ -167,6 +167,12 @@ namespace KeyGeneration.Tests
                 Assert.Equal("导入成功", driver.Messages.Last());
                 Assert.Equal(FormDriver.Rows(path), FormDriver.Rows(imported));
                 Assert.Throws<SQLiteException>(() => FormDriver.Rows(imported, null));
+
+                // The database that a sheet came from is kept, and the refusal leaves generation free.
+                driver.Mainprocess(excel, path, saveFileFlag: false);
+                Assert.Equal("文件已存在", driver.Messages.Last());
+                Assert.False((bool)driver.Field("_isRunThread"));
+                Assert.Equal(FormDriver.Rows(imported), FormDriver.Rows(path));
             }
         }
 
