@@ -15,8 +15,8 @@ namespace KeyGeneration
     public partial class FormMain : Form
     {
         /// <summary>
-        /// Set by the generation and import workers and read by the generate button, so a second
-        /// generation is refused while either one is running.
+        /// Set by the generate button before its worker starts and by the import worker, and read by
+        /// the generate button, so a second generation is refused while either one is running.
         /// </summary>
         bool _isRunThread = false;
         /// <summary>
@@ -58,8 +58,6 @@ namespace KeyGeneration
         /// <param name="nCount"></param>
         void GenerationKey_Task(uint nStartMac, UInt64 nCount)
         {
-            _isRunThread = true;
-
             //创建数据库连接对象
             SQLiteConnection dbconn = new SQLiteConnection("data source=" + tbx_Path_SaveFile.Text);
             dbconn.Open();//打开数据库，若文件不存在会自动创建
@@ -256,6 +254,7 @@ namespace KeyGeneration
                 GenerationKey_Task(nStartMac, nCount);
             }));
             t.IsBackground = true;
+            _isRunThread = true;
             t.Start();
         }
 
