@@ -202,6 +202,9 @@ namespace KeyGeneration
                     case "EN":
                         MessageBox.Show("Start MAC address: Incorrect input format");
                         break;
+                    case "JP":
+                        MessageBox.Show("開始MACアドレス：入力形式が正しくありません");
+                        break;
                 }
 
                 return;
@@ -215,6 +218,9 @@ namespace KeyGeneration
                         break;
                     case "EN":
                         MessageBox.Show("End MAC address: Incorrect input format");
+                        break;
+                    case "JP":
+                        MessageBox.Show("終了MACアドレス：入力形式が正しくありません");
                         break;
                 }
 
@@ -289,6 +295,10 @@ namespace KeyGeneration
                 else if (_langSeting == "EN")
                 {
                     MessageBox.Show("Query MAC: Incorrect input format");
+                }
+                else if (_langSeting == "JP")
+                {
+                    MessageBox.Show("MACのクエリ：入力形式が正しくありません");
                 }
                 return;
             }
