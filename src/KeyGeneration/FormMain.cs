@@ -733,7 +733,7 @@ namespace KeyGeneration
                 {
                     this.Invoke((EventHandler)delegate (Object e, EventArgs w)
                     {
-                        pgb_GenerationKey.Value = (int)(((float)i / (float)nCount) * 1000.0f);
+                        pgb_GenerationKey.Value = (int)(((float)i / (float)(nCount / 3)) * 1000.0f);
                     });
                 }
             }
