@@ -528,12 +528,12 @@ namespace KeyGeneration
                     break;
             }
             ofd_Excle.ShowDialog();
-            // The database goes next to the spreadsheet, with every "xlsx" in the path replaced:
-            // C:\keys\batch.xlsx becomes C:\keys\batch.db.
-            string dbFileName = ofd_Excle.FileName.Replace("xlsx", "db");
+            // The database goes next to the spreadsheet, with the "xlsx" at the end of the path
+            // replaced: C:\xlsx\batch.xlsx becomes C:\xlsx\batch.db.
+            string dbFileName = System.Text.RegularExpressions.Regex.Replace(ofd_Excle.FileName, "xlsx$", "db");
 
             // "openFileDialog1" is the designer's default FileName for ofd_Excle. It is left
-            // unchanged when no file was ever picked, because Replace finds no "xlsx" in it.
+            // unchanged when no file was ever picked, because it does not end in "xlsx".
             if ((dbFileName == "openFileDialog1") || (dbFileName == ""))
             {
                 switch (_langSeting)
