@@ -583,6 +583,7 @@ namespace KeyGeneration
             {
                 ExcleReaderToDb(package,Exclepath,DBpath);//Excle转化为数据库
             }
+            package.Dispose();
           
         }
 
