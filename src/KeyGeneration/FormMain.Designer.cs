@@ -46,7 +46,7 @@ namespace KeyGeneration
             this.LangMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.Lang_CN = new System.Windows.Forms.ToolStripMenuItem();
             this.Lang_EN = new System.Windows.Forms.ToolStripMenuItem();
-            this.Lang＿JP = new System.Windows.Forms.ToolStripMenuItem();
+            this.Lang_JP = new System.Windows.Forms.ToolStripMenuItem();
             this.ofd_Excle = new System.Windows.Forms.OpenFileDialog();
             this.sfd_Excle = new System.Windows.Forms.SaveFileDialog();
             this.button1 = new System.Windows.Forms.Button();
@@ -223,7 +223,7 @@ namespace KeyGeneration
             this.LangMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.Lang_CN,
             this.Lang_EN,
-            this.Lang＿JP});
+            this.Lang_JP});
             this.LangMenu.Name = "LangMenu";
             // 
             // Lang_CN
@@ -238,11 +238,11 @@ namespace KeyGeneration
             this.Lang_EN.Name = "Lang_EN";
             this.Lang_EN.Click += new System.EventHandler(this.Lang_EN_Click);
             // 
-            // Lang＿JP
+            // Lang_JP
             // 
-            resources.ApplyResources(this.Lang＿JP, "Lang＿JP");
-            this.Lang＿JP.Name = "Lang＿JP";
-            this.Lang＿JP.Click += new System.EventHandler(this.Lang＿JP_Click);
+            resources.ApplyResources(this.Lang_JP, "Lang_JP");
+            this.Lang_JP.Name = "Lang_JP";
+            this.Lang_JP.Click += new System.EventHandler(this.Lang_JP_Click);
             // 
             // ofd_Excle
             // 
@@ -315,7 +315,7 @@ namespace KeyGeneration
         private System.Windows.Forms.ToolStripMenuItem Lang_EN;
         private System.Windows.Forms.OpenFileDialog ofd_Excle;
         private System.Windows.Forms.SaveFileDialog sfd_Excle;
-        private System.Windows.Forms.ToolStripMenuItem Lang＿JP;
+        private System.Windows.Forms.ToolStripMenuItem Lang_JP;
         private System.Windows.Forms.Button button1;
     }
 }

@@ -27,7 +27,7 @@ namespace KeyGeneration
         {
             InitializeComponent();
             // The form starts in Japanese only when the resource title equals the title set in
-            // Lang＿JP_Click. Otherwise it keeps the Chinese default, so the two strings must stay
+            // Lang_JP_Click. Otherwise it keeps the Chinese default, so the two strings must stay
             // in step.
             if (this.Text == "鍵生成ツール V2.0.1")
             {
@@ -389,7 +389,7 @@ namespace KeyGeneration
             LangMenu.Text = "语言";
             Lang_CN.Text = "简体中文";
             Lang_EN.Text = "英语(English)";
-            Lang＿JP.Text = "日语(日本語)";
+            Lang_JP.Text = "日语(日本語)";
             OutputExcle.Text = "导出Excle文件";
             InputExcle.Text = "导入Excle文件";
             groupBox1.Text = "创建KEY";
@@ -419,7 +419,7 @@ namespace KeyGeneration
             InputExcle.Text = "Input Excel";
             Lang_CN.Text = "Simplified Chinese(简体中文)";
             Lang_EN.Text = "English";
-            Lang＿JP.Text = "Japanese(日本語)";
+            Lang_JP.Text = "Japanese(日本語)";
             groupBox1.Text = "Generate KEY";
             groupBox2.Text = "Query KEY";
             lbl_StartMac.Text = "Start MAC";
@@ -433,7 +433,7 @@ namespace KeyGeneration
             lbl_QueryDataKey.Text = "Data Key";
             button1.Text = "Input Excel";
         }
-        private void Lang＿JP_Click(object sender, EventArgs e)
+        private void Lang_JP_Click(object sender, EventArgs e)
         {
             _langSeting = "JP";
             // This title must match the one the constructor compares against.
@@ -442,7 +442,7 @@ namespace KeyGeneration
             LangMenu.Text = "言語";
             Lang_CN.Text = "簡体字(简体中文)";
             Lang_EN.Text = "英語(English)";
-            Lang＿JP.Text = "日本語";
+            Lang_JP.Text = "日本語";
             OutputExcle.Text = "Excelファイルをエクスポートする";
             InputExcle.Text = "Excelファイルをインポートする";
             groupBox1.Text = "キーの作成";

@@ -185,7 +185,7 @@ namespace KeyGeneration.Tests
                 var languages = new[]
                 {
                     new[] { "Lang_EN", "Key Generation V2.0.1", "Generate KEY", "Auth Key", "Please select the Database File" },
-                    new[] { "Lang＿JP", "鍵生成ツール V2.0.1", "キーの作成", "認証暗号化キー", "データベースファイルを選択してください" },
+                    new[] { "Lang_JP", "鍵生成ツール V2.0.1", "キーの作成", "認証暗号化キー", "データベースファイルを選択してください" },
                     new[] { "Lang_CN", "密钥生成工具 V2.0.1", "创建KEY", "鉴权加密密钥", "请选择数据库文件" },
                 };
                 foreach (string[] language in languages)
