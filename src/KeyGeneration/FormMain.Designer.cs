@@ -41,14 +41,14 @@ namespace KeyGeneration
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.FileMenu = new System.Windows.Forms.ToolStripMenuItem();
-            this.OutputExcle = new System.Windows.Forms.ToolStripMenuItem();
-            this.InputExcle = new System.Windows.Forms.ToolStripMenuItem();
+            this.OutputExcel = new System.Windows.Forms.ToolStripMenuItem();
+            this.InputExcel = new System.Windows.Forms.ToolStripMenuItem();
             this.LangMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.Lang_CN = new System.Windows.Forms.ToolStripMenuItem();
             this.Lang_EN = new System.Windows.Forms.ToolStripMenuItem();
             this.Lang_JP = new System.Windows.Forms.ToolStripMenuItem();
-            this.ofd_Excle = new System.Windows.Forms.OpenFileDialog();
-            this.sfd_Excle = new System.Windows.Forms.SaveFileDialog();
+            this.ofd_Excel = new System.Windows.Forms.OpenFileDialog();
+            this.sfd_Excel = new System.Windows.Forms.SaveFileDialog();
             this.button1 = new System.Windows.Forms.Button();
             this.groupBox2.SuspendLayout();
             this.groupBox1.SuspendLayout();
@@ -201,21 +201,21 @@ namespace KeyGeneration
             // 
             resources.ApplyResources(this.FileMenu, "FileMenu");
             this.FileMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.OutputExcle,
-            this.InputExcle});
+            this.OutputExcel,
+            this.InputExcel});
             this.FileMenu.Name = "FileMenu";
             // 
-            // OutputExcle
+            // OutputExcel
             // 
-            resources.ApplyResources(this.OutputExcle, "OutputExcle");
-            this.OutputExcle.Name = "OutputExcle";
-            this.OutputExcle.Click += new System.EventHandler(this.OutputExcle_Click);
+            resources.ApplyResources(this.OutputExcel, "OutputExcel");
+            this.OutputExcel.Name = "OutputExcel";
+            this.OutputExcel.Click += new System.EventHandler(this.OutputExcel_Click);
             // 
-            // InputExcle
+            // InputExcel
             // 
-            resources.ApplyResources(this.InputExcle, "InputExcle");
-            this.InputExcle.Name = "InputExcle";
-            this.InputExcle.Click += new System.EventHandler(this.InputExcle_Click);
+            resources.ApplyResources(this.InputExcel, "InputExcel");
+            this.InputExcel.Name = "InputExcel";
+            this.InputExcel.Click += new System.EventHandler(this.InputExcel_Click);
             // 
             // LangMenu
             // 
@@ -244,21 +244,21 @@ namespace KeyGeneration
             this.Lang_JP.Name = "Lang_JP";
             this.Lang_JP.Click += new System.EventHandler(this.Lang_JP_Click);
             // 
-            // ofd_Excle
+            // ofd_Excel
             // 
-            this.ofd_Excle.FileName = "openFileDialog1";
-            resources.ApplyResources(this.ofd_Excle, "ofd_Excle");
+            this.ofd_Excel.FileName = "openFileDialog1";
+            resources.ApplyResources(this.ofd_Excel, "ofd_Excel");
             // 
-            // sfd_Excle
+            // sfd_Excel
             // 
-            resources.ApplyResources(this.sfd_Excle, "sfd_Excle");
+            resources.ApplyResources(this.sfd_Excel, "sfd_Excel");
             // 
             // button1
             // 
             resources.ApplyResources(this.button1, "button1");
             this.button1.Name = "button1";
             this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.InputExcle_Click);
+            this.button1.Click += new System.EventHandler(this.InputExcel_Click);
             // 
             // FormMain
             // 
@@ -308,13 +308,13 @@ namespace KeyGeneration
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.MenuStrip menuStrip1;
         private System.Windows.Forms.ToolStripMenuItem FileMenu;
-        private System.Windows.Forms.ToolStripMenuItem OutputExcle;
-        private System.Windows.Forms.ToolStripMenuItem InputExcle;
+        private System.Windows.Forms.ToolStripMenuItem OutputExcel;
+        private System.Windows.Forms.ToolStripMenuItem InputExcel;
         private System.Windows.Forms.ToolStripMenuItem LangMenu;
         private System.Windows.Forms.ToolStripMenuItem Lang_CN;
         private System.Windows.Forms.ToolStripMenuItem Lang_EN;
-        private System.Windows.Forms.OpenFileDialog ofd_Excle;
-        private System.Windows.Forms.SaveFileDialog sfd_Excle;
+        private System.Windows.Forms.OpenFileDialog ofd_Excel;
+        private System.Windows.Forms.SaveFileDialog sfd_Excel;
         private System.Windows.Forms.ToolStripMenuItem Lang_JP;
         private System.Windows.Forms.Button button1;
     }

@@ -390,8 +390,8 @@ namespace KeyGeneration
             Lang_CN.Text = "简体中文";
             Lang_EN.Text = "英语(English)";
             Lang_JP.Text = "日语(日本語)";
-            OutputExcle.Text = "导出Excle文件";
-            InputExcle.Text = "导入Excle文件";
+            OutputExcel.Text = "导出Excle文件";
+            InputExcel.Text = "导入Excle文件";
             groupBox1.Text = "创建KEY";
             groupBox2.Text = "查询KEY";
             lbl_StartMac.Text = "起始MAC";
@@ -415,8 +415,8 @@ namespace KeyGeneration
             FileMenu.Text = "File";
             LangMenu.Text = "Language";
 
-            OutputExcle.Text = "Output Excel";
-            InputExcle.Text = "Input Excel";
+            OutputExcel.Text = "Output Excel";
+            InputExcel.Text = "Input Excel";
             Lang_CN.Text = "Simplified Chinese(简体中文)";
             Lang_EN.Text = "English";
             Lang_JP.Text = "Japanese(日本語)";
@@ -443,8 +443,8 @@ namespace KeyGeneration
             Lang_CN.Text = "簡体字(简体中文)";
             Lang_EN.Text = "英語(English)";
             Lang_JP.Text = "日本語";
-            OutputExcle.Text = "Excelファイルをエクスポートする";
-            InputExcle.Text = "Excelファイルをインポートする";
+            OutputExcel.Text = "Excelファイルをエクスポートする";
+            InputExcel.Text = "Excelファイルをインポートする";
             groupBox1.Text = "キーの作成";
             groupBox2.Text = "キーのクエリ";
             lbl_StartMac.Text = "開始MAC";
@@ -460,7 +460,7 @@ namespace KeyGeneration
         }
 
         // 导出按钮事件
-        private void OutputExcle_Click(object sender, EventArgs e)
+        private void OutputExcel_Click(object sender, EventArgs e)
         {
             // Export reads the database named in the generation path box, not the one chosen for
             // queries.
@@ -481,58 +481,58 @@ namespace KeyGeneration
                 return;
             }
             pgb_GenerationKey.Value = 0;
-            sfd_Excle.Filter = "Excel2007(*.xlsx)|*.xlsx";//指定文件扩展名及保存类型
-            sfd_Excle.RestoreDirectory = true;//如果指向与上个文件不同的文件夹保存的话，会自动还原文件夹
-            sfd_Excle.CreatePrompt = true;     //询问是否创建文件
+            sfd_Excel.Filter = "Excel2007(*.xlsx)|*.xlsx";//指定文件扩展名及保存类型
+            sfd_Excel.RestoreDirectory = true;//如果指向与上个文件不同的文件夹保存的话，会自动还原文件夹
+            sfd_Excel.CreatePrompt = true;     //询问是否创建文件
             switch (_langSeting)
             {
                 case "CN":
-                    sfd_Excle.Title = "导出文件保存路径";
+                    sfd_Excel.Title = "导出文件保存路径";
                     break;
                 case "EN":
-                    sfd_Excle.Title = "SaveFile Path";
+                    sfd_Excel.Title = "SaveFile Path";
                     break;
                 case "JP":
-                    sfd_Excle.Title = "ファイル保存パス";
+                    sfd_Excel.Title = "ファイル保存パス";
                     break;
             }
-            if (sfd_Excle.ShowDialog() != DialogResult.OK)
+            if (sfd_Excel.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            sfd_Excle.AddExtension = true;
+            sfd_Excel.AddExtension = true;
 
             Thread t = new Thread(new ThreadStart(delegate
             {
-                Mainprocess(sfd_Excle.FileName, tbx_Path_SaveFile.Text, saveFileFlag: true);//数据库转为Excle          
+                Mainprocess(sfd_Excel.FileName, tbx_Path_SaveFile.Text, saveFileFlag: true);//数据库转为Excel          
             }));
             t.IsBackground = true;
             t.Start();
         }
 
-        private void InputExcle_Click(object sender, EventArgs e)
+        private void InputExcel_Click(object sender, EventArgs e)
         {
             pgb_GenerationKey.Value = 0;
-            ofd_Excle.Filter = "Excel2007(*.xlsx)|*.xlsx";
-            ofd_Excle.RestoreDirectory = true;
+            ofd_Excel.Filter = "Excel2007(*.xlsx)|*.xlsx";
+            ofd_Excel.RestoreDirectory = true;
             switch (_langSeting)
             {
                 case "CN":
-                    ofd_Excle.Title = "导入文件路径";
+                    ofd_Excel.Title = "导入文件路径";
                     break;
                 case "EN":
-                    ofd_Excle.Title = "OpenFile Path";
+                    ofd_Excel.Title = "OpenFile Path";
                     break;
                 case "JP":
-                    ofd_Excle.Title = "ファイル開くパス";
+                    ofd_Excel.Title = "ファイル開くパス";
                     break;
             }
-            ofd_Excle.ShowDialog();
+            ofd_Excel.ShowDialog();
             // The database goes next to the spreadsheet, with the "xlsx" at the end of the path
             // replaced: C:\xlsx\batch.xlsx becomes C:\xlsx\batch.db.
-            string dbFileName = System.Text.RegularExpressions.Regex.Replace(ofd_Excle.FileName, "xlsx$", "db");
+            string dbFileName = System.Text.RegularExpressions.Regex.Replace(ofd_Excel.FileName, "xlsx$", "db");
 
-            // "openFileDialog1" is the designer's default FileName for ofd_Excle. It is left
+            // "openFileDialog1" is the designer's default FileName for ofd_Excel. It is left
             // unchanged when no file was ever picked, because it does not end in "xlsx".
             if ((dbFileName == "openFileDialog1") || (dbFileName == ""))
             {
@@ -553,7 +553,7 @@ namespace KeyGeneration
             }
             Thread t = new Thread(new ThreadStart(delegate
             {
-                Mainprocess(ofd_Excle.FileName, dbFileName, saveFileFlag: false);//Excle转化为数据库
+                Mainprocess(ofd_Excel.FileName, dbFileName, saveFileFlag: false);//Excel转化为数据库
             }));
             t.IsBackground = true;
             t.Start();
@@ -563,25 +563,25 @@ namespace KeyGeneration
         #region Excel转换为数据库,数据库转换为Excel方法
 
         /// <summary>
-        /// ExcleEpp初始化
+        /// ExcelEpp初始化
         /// </summary>
-        /// <param name="saveFileFlag">true：数据库转为Excle；false：Excle转化为数据库</param>
-        private void Mainprocess(string Exclepath, string DBpath, bool saveFileFlag)
+        /// <param name="saveFileFlag">true：数据库转为Excel；false：Excel转化为数据库</param>
+        private void Mainprocess(string Excelpath, string DBpath, bool saveFileFlag)
         {          
-            FileInfo file = new FileInfo(Exclepath);
+            FileInfo file = new FileInfo(Excelpath);
             // 导出前删除旧文件，否则ExcelPackage会读入旧的Sheet1
-            if (saveFileFlag && File.Exists(Exclepath))
+            if (saveFileFlag && File.Exists(Excelpath))
             {
-                File.Delete(Exclepath);
+                File.Delete(Excelpath);
             }
             ExcelPackage package = new ExcelPackage(file);
             if (saveFileFlag)
             {
-                DbReaderToExcle(package,Exclepath,DBpath);//数据库转为Excle
+                DbReaderToExcel(package,Excelpath,DBpath);//数据库转为Excel
             }
             else
             {
-                ExcleReaderToDb(package,Exclepath,DBpath);//Excle转化为数据库
+                ExcelReaderToDb(package,Excelpath,DBpath);//Excel转化为数据库
             }
             package.Dispose();
           
@@ -590,7 +590,7 @@ namespace KeyGeneration
         /// <summary>
         ///  数据库生成excel文件到目标路径
         /// </summary>
-        private void DbReaderToExcle(ExcelPackage package, string exclepath, string dbpath)
+        private void DbReaderToExcel(ExcelPackage package, string excelpath, string dbpath)
         {
             List<string> MAC = new List<string>();
             List<string> AUTHKEY = new List<string>();
@@ -666,7 +666,7 @@ namespace KeyGeneration
         /// <summary>
         /// excel导入到数据库到目标路径
         /// </summary>
-        void ExcleReaderToDb(ExcelPackage package, string exclepath, string dbpath)
+        void ExcelReaderToDb(ExcelPackage package, string excelpath, string dbpath)
         {
             // Like generation, the import writes only a new file; an existing one, such as the
             // database the sheet was exported from, is kept.

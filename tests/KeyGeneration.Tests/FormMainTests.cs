@@ -128,7 +128,7 @@ namespace KeyGeneration.Tests
             using (var driver = new FormDriver())
             {
                 ToolStripMenuItem fileMenu = (ToolStripMenuItem)driver.Form.MainMenuStrip.Items[0];
-                fileMenu.DropDownItems["OutputExcle"].PerformClick();
+                fileMenu.DropDownItems["OutputExcel"].PerformClick();
 
                 string path = driver.Generate("keys.db", "00000010", "0000001F");
                 string excel = Path.Combine(driver.Folder, "keys.xlsx");
