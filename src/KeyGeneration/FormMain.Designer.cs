@@ -49,7 +49,7 @@ namespace KeyGeneration
             this.Lang_JP = new System.Windows.Forms.ToolStripMenuItem();
             this.ofd_Excel = new System.Windows.Forms.OpenFileDialog();
             this.sfd_Excel = new System.Windows.Forms.SaveFileDialog();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btn_InputExcel = new System.Windows.Forms.Button();
             this.groupBox2.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.menuStrip1.SuspendLayout();
@@ -253,18 +253,18 @@ namespace KeyGeneration
             // 
             resources.ApplyResources(this.sfd_Excel, "sfd_Excel");
             // 
-            // button1
+            // btn_InputExcel
             // 
-            resources.ApplyResources(this.button1, "button1");
-            this.button1.Name = "button1";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.InputExcel_Click);
+            resources.ApplyResources(this.btn_InputExcel, "btn_InputExcel");
+            this.btn_InputExcel.Name = "btn_InputExcel";
+            this.btn_InputExcel.UseVisualStyleBackColor = true;
+            this.btn_InputExcel.Click += new System.EventHandler(this.InputExcel_Click);
             // 
             // FormMain
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btn_InputExcel);
             this.Controls.Add(this.groupBox2);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.pgb_GenerationKey);
@@ -316,6 +316,6 @@ namespace KeyGeneration
         private System.Windows.Forms.OpenFileDialog ofd_Excel;
         private System.Windows.Forms.SaveFileDialog sfd_Excel;
         private System.Windows.Forms.ToolStripMenuItem Lang_JP;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btn_InputExcel;
     }
 }

@@ -403,7 +403,7 @@ namespace KeyGeneration
             lbl_QueryMac.Text = "查询MAC";
             lbl_QueryAuthKey.Text = "鉴权加密密钥";
             lbl_QueryDataKey.Text = "数据加密密钥";
-            button1.Text = "导入Excle文件";
+            btn_InputExcel.Text = "导入Excle文件";
         }
         /// <summary>
         /// 更改界面语言EN
@@ -431,7 +431,7 @@ namespace KeyGeneration
             lbl_QueryMac.Text = "Query MAC";
             lbl_QueryAuthKey.Text = "Auth Key";
             lbl_QueryDataKey.Text = "Data Key";
-            button1.Text = "Input Excel";
+            btn_InputExcel.Text = "Input Excel";
         }
         private void Lang_JP_Click(object sender, EventArgs e)
         {
@@ -456,7 +456,7 @@ namespace KeyGeneration
             lbl_QueryMac.Text = "MACのクエリ";
             lbl_QueryAuthKey.Text = "認証暗号化キー";
             lbl_QueryDataKey.Text = "データ暗号化キー";
-            button1.Text = "Excelファイルをインポート";
+            btn_InputExcel.Text = "Excelファイルをインポート";
         }
 
         // 导出按钮事件

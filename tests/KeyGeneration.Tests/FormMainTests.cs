@@ -21,7 +21,7 @@ namespace KeyGeneration.Tests
                 Assert.Equal("密钥生成工具 V2.0.1", driver.Form.Text);
                 Assert.Equal("创建KEY", driver.Get<GroupBox>("groupBox1").Text);
                 Assert.Equal("查询KEY", driver.Get<Button>("btn_Query").Text);
-                Assert.Equal("导入Excle文件", driver.Get<Button>("button1").Text);
+                Assert.Equal("导入Excle文件", driver.Get<Button>("btn_InputExcel").Text);
                 Assert.Equal("CN", driver.Field("_langSeting"));
             }
 
