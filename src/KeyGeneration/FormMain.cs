@@ -98,7 +98,7 @@ namespace KeyGeneration
                     // Invoke is synchronous, so the lambda reads i before the loop advances it.
                     this.Invoke((EventHandler)delegate (Object e, EventArgs w)
                     {
-                        pgb_GenerationKey.Value = (int)(((float)i / (float)nCount) * 1000.0f);
+                        pgb_GenerationKey.Value = (int)((float)i / nCount * pgb_GenerationKey.Maximum);
                     });
                 }
             }
@@ -133,7 +133,7 @@ namespace KeyGeneration
         /// </summary>
         private void btn_GenerationKey_Click(object sender, EventArgs e)
         {
-            ulong temp;
+            ulong nEndMac;
             if (_isRunThread)
             {
                 switch (_langSeting)
@@ -231,10 +231,10 @@ namespace KeyGeneration
             // The end address is parsed as ulong so the inclusive count cannot overflow. Start 0
             // and end FFFFFFFF give 0x100000000 rows, which a uint could not hold. Start 10 and
             // end 1F give 16 rows.
-            temp = ulong.Parse(tbx_EndMac.Text, System.Globalization.NumberStyles.HexNumber);
-            if (temp >= nStartMac)
+            nEndMac = ulong.Parse(tbx_EndMac.Text, System.Globalization.NumberStyles.HexNumber);
+            if (nEndMac >= nStartMac)
             {
-                nCount = temp - (ulong)nStartMac + 1;
+                nCount = nEndMac - nStartMac + 1;
             }
             else
             {
@@ -734,7 +734,7 @@ namespace KeyGeneration
                 {
                     this.Invoke((EventHandler)delegate (Object e, EventArgs w)
                     {
-                        pgb_GenerationKey.Value = (int)(((float)i / (float)(nCount / 3)) * 1000.0f);
+                        pgb_GenerationKey.Value = (int)((float)i / (nCount / 3) * pgb_GenerationKey.Maximum);
                     });
                 }
             }
