@@ -68,9 +68,6 @@ namespace KeyGeneration
             uint tempKeyAuth = 0;
             UInt64 tempKeyData = 0;
             RNGCryptoServiceProvider random = new RNGCryptoServiceProvider();
-            tempKeyAuth = NextRandom(random);
-            tempKeyData = (UInt64)NextRandom(random) << 32;
-            tempKeyData |= NextRandom(random);
 
             //创建表格
             SQLiteCommand cmd = new SQLiteCommand();
